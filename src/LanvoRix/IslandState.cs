@@ -54,7 +54,7 @@ namespace LanvoRix
 			
 			_storage.Set(key, value);
 			
-			OnValueChanged(key, value, oldValue);
+			OnValueChanged(key, oldValue, value);
 		}
 		
 		protected virtual void OnValueChanged(string key, object oldValue, object newValue)

@@ -17,6 +17,8 @@ namespace IXBERO.Core
 
 		public static void Create()
 		{
+			if (_instance == null)
+				_instance = new GameObject("FPSCounter").AddComponent<FPSCounter>();
 		}
 
 		/**
