@@ -100,6 +100,8 @@ public sealed class ExceptionReporter: SingletonMonobehaviour<ExceptionReporter>
 
 	public static void ReportCrashIfAvailable(string reason, string stackTrace)
 	{
+		if (IsAvailable)
+			Instance.HandleLog(reason, stackTrace, LogType.Exception);
 	}
 
 	private IEnumerator WaitForSend(WWW www, bool notifyAndExit)

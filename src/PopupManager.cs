@@ -126,10 +126,6 @@ public sealed class PopupManager : SingletonMonobehaviour<PopupManager>
                 {
                     PopupClosed(popup);
                 }
-                else
-                {
-                    popup.OpenCloseTweenerStoppedPlayingEvent += OnPopupCloseTweenerStoppedPlaying;
-                }
             }
             else
             {
@@ -199,7 +195,7 @@ public sealed class PopupManager : SingletonMonobehaviour<PopupManager>
         _openedPopupRequests.Add(request);
 
         //Show/hide HUD only if something is showing.
-        if (request.HiddenHudRegion != HUDRegion.None)
+        if (request.HiddenHudRegion != CIGEnums.HUDRegionType.None)
         {
             _hudRegionUpdater.RequestHide(popup, request.HiddenHudRegion);
         }
@@ -254,8 +250,7 @@ public sealed class PopupManager : SingletonMonobehaviour<PopupManager>
     }
 
     /// <summary>
-    /// Runs for every popup subscribed in Initialize, plus any extra subscription made when a
-    /// closing popup has to wait.
+    /// Runs for every popup subscribed in Initialize.
     /// </summary>
     private void OnPopupCloseTweenerStoppedPlaying(PopupRequest request, bool closing)
     {

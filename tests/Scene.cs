@@ -1,8 +1,10 @@
 using AnalyticsSdk;
 using AppStoreSdk;
 using CIG;
+using CIG.Translation;
 using NativePlugin;
 using UnityEngine;
+using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -22,18 +24,16 @@ public abstract class SceneTest
 		AppStore.AnswerPaidForTest(false);
 	}
 
-	/// <summary>
-	/// A component on its own GameObject, its scene data (field, value pairs) set before it wakes.
-	/// </summary>
 	protected static T Add<T>(params object[] data) where T : Component
 	{
-		var gameObject = new GameObject(typeof(T).Name);
-		gameObject.SetActive(false);
-		var component = gameObject.AddComponent<T>();
-		for (var i = 0; i < data.Length; i += 2)
-			Host.Set(component, (string)data[i], data[i + 1]);
-		gameObject.SetActive(true);
-		return component;
+		return DemoScene.Add<T>(data);
+	}
+
+	protected static string DialogText => Host.Get<LocalizedText>(CIGTutorialManager.Instance.Dialog, "_text").Text;
+
+	protected static void ContinueTutorial()
+	{
+		Host.Get<Button>(CIGTutorialManager.Instance.Dialog, "_continueButton").onClick.Invoke();
 	}
 
 	protected static void Frames(int count, float step = 0.1f)

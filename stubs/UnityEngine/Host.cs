@@ -94,6 +94,17 @@ namespace UnityEngine
 			throw new MissingFieldException(type.Name, name);
 		}
 
+		internal static T[] FindObjectsOfType<T>() where T : Object
+		{
+			var found = new List<T>();
+			foreach (var gameObject in _objects)
+				if (gameObject.activeInHierarchy)
+					foreach (var component in gameObject._components)
+						if (component is T match)
+							found.Add(match);
+			return found.ToArray();
+		}
+
 		internal static void Register(GameObject gameObject)
 		{
 			_objects.Add(gameObject);
@@ -344,7 +355,10 @@ namespace UnityEngine
 			return coroutine;
 		}
 
-		/// <summary>Runs the coroutine to its next yield: null, WaitForSeconds, a Coroutine or a nested IEnumerator (CustomYieldInstruction among them).</summary>
+		/// <summary>
+		/// Runs the coroutine to its next yield: null, WaitForSeconds, a Coroutine, a nested IEnumerator,
+		/// or a CustomYieldInstruction, first asked on the next frame.
+		/// </summary>
 		private static void Step(Coroutine coroutine)
 		{
 			while (!coroutine.Done && coroutine.Stack.Count > 0)
@@ -369,7 +383,8 @@ namespace UnityEngine
 				if (top.Current is IEnumerator nested)
 				{
 					coroutine.Stack.Push(nested);
-					continue;
+					if (!(nested is CustomYieldInstruction))
+						continue;
 				}
 				coroutine.Wait = top.Current;
 				coroutine.Frame = Time.frameCount;

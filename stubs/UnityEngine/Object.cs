@@ -24,6 +24,12 @@ namespace UnityEngine
 			Host.Destroy(obj);
 		}
 
+		/// <summary>The live components of the type on active GameObjects.</summary>
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			return Host.FindObjectsOfType<T>();
+		}
+
 		public static bool operator ==(Object a, Object b)
 		{
 			bool aNull = ReferenceEquals(a, null) || a._destroyed;

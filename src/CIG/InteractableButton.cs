@@ -1,0 +1,8 @@
+using UnityEngine.UI;
+
+namespace CIG
+{
+	public class InteractableButton : Button
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class LeaderboardsPopup : Popup
+{
+	public enum Tab
+	{
+	}
+}

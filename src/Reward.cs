@@ -1,0 +1,6 @@
+/// <summary>
+/// What a ReceiveRewardPopup hands out.
+/// </summary>
+public class Reward
+{
+}
