@@ -1,8 +1,8 @@
-using System;
 using AnalyticsSdk;
 using AppStoreSdk;
 using CIG;
 using CIG.Translation;
+using IXBERO.Core;
 using UnityEngine;
 using Xunit;
 
@@ -75,7 +75,7 @@ public class StarterDealsTests : SceneTest
 		Assert.Equal(EightHours - 3600f, Deals.TimeRemainingSeconds, 0);
 
 		var storage = StorageController.GameRoot.GetStorageDict("StarterDealsManager");
-		storage.Set("startTimeStampTicks", DateTime.UtcNow.AddHours(-9).Ticks);
+		storage.Set("startTimeStampTicks", AntiCheatDateTime.UtcNow.AddHours(-9).Ticks);
 		Restart();
 		Frames(1);
 		Assert.False(Deals.IsActiveAndAvailable);

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static float time => (float)_time;
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime => deltaTime;
-		public static float realtimeSinceStartup => (float)_time;
 		public static double realtimeSinceStartupAsDouble => _time;
 		public static int frameCount { get; private set; }
 

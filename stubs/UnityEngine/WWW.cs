@@ -51,10 +51,6 @@ namespace UnityEngine
 
 		public override bool keepWaiting => !_request.IsCompleted;
 
-		public string text => _request.IsCompletedSuccessfully ? _request.Result : null;
-
-		public string error => _request.IsFaulted ? _request.Exception.GetBaseException().Message : null;
-
 		private static async Task<string> Send(HttpRequestMessage message)
 		{
 			using (var response = await Client.SendAsync(message))
