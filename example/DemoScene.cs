@@ -39,10 +39,10 @@ public static class DemoScene
 			Data<TreasureChestData>("_type", (CIGEnums.TreasureChestType)1, "_costGoldKeys", 2, "_guaranteedGold", 20, "_chanceLevelUp", 0.2f, "_containXp", true)
 		});
 
-		Assets<UISpriteAssetCollection>(Enum.GetValues(typeof(CIGEnums.UISpriteType)));
-		Assets<CurrencySpriteAssetCollection>(new[] { "CashMedium", "GoldMedium", "CraneMedium", "SilverKeysMedium", "GoldKeysMedium" });
-		Assets<CurrencyPackSpriteAssetCollection>(new[] { "cash1", "cash2", "cash3", "cash4", "gold1", "gold2", "gold3", "gold4", "frame_cash", "frame_gold", "goldkey" });
-		Assets<MaterialAssetCollection>(Enum.GetValues(typeof(CIGEnums.MaterialType)));
+		Assets<UISpriteAssetCollection>(Enum.GetValues(typeof(CIGEnums.UISpriteType)), () => new Sprite());
+		Assets<CurrencySpriteAssetCollection>(new[] { "CashMedium", "GoldMedium", "CraneMedium", "SilverKeysMedium", "GoldKeysMedium" }, () => new Sprite());
+		Assets<CurrencyPackSpriteAssetCollection>(new[] { "cash1", "cash2", "cash3", "cash4", "gold1", "gold2", "gold3", "gold4", "frame_cash", "frame_gold", "goldkey" }, () => new Sprite());
+		Assets<MaterialAssetCollection>(Enum.GetValues(typeof(CIGEnums.MaterialType)), () => new Material());
 		var islandPrefab = new GameObject("Island0");
 		Add<IslandsAssetCollection>("_assets", new IslandsAssetCollection.IslandAssets { { (Island)0, Data<IslandAsset>("_readOnlyPrefab", islandPrefab) } });
 
@@ -98,12 +98,12 @@ public static class DemoScene
 	}
 
 	/// <summary>
-	/// A collection holding a blank asset for each key.
+	/// A collection holding a blank asset, made by blank, for each key.
 	/// </summary>
-	private static void Assets<T>(IEnumerable keys) where T : Component
+	private static void Assets<T>(IEnumerable keys, Func<object> blank) where T : Component
 	{
 		var assets = Host.Get<IDictionary>(Add<T>(), "_assets");
 		foreach (var key in keys)
-			assets[key] = typeof(T) == typeof(MaterialAssetCollection) ? new Material() : (object)new Sprite();
+			assets[key] = blank();
 	}
 }

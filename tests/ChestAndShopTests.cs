@@ -14,8 +14,7 @@ public class ChestAndShopTests : SceneTest
 
 	public ChestAndShopTests()
 	{
-		DemoScene.Build();
-		Frames(1);
+		StartGame();
 	}
 
 	private static Sprite Currency(string name) => CurrencySpriteAssetCollection.Instance.GetCurrencySprite(name, CIGEnums.CurrencySpriteSize.Medium);

@@ -9,8 +9,7 @@ public class MinigameAndIslandTests : SceneTest
 {
 	public MinigameAndIslandTests()
 	{
-		DemoScene.Build();
-		Frames(1);
+		StartGame();
 	}
 
 	[Fact]

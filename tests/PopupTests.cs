@@ -11,8 +11,7 @@ public class PopupTests : SceneTest
 
 	public PopupTests()
 	{
-		DemoScene.Build();
-		Frames(1);
+		StartGame();
 		_popups = PopupManager.Instance;
 	}
 

@@ -29,6 +29,24 @@ public abstract class SceneTest
 		return DemoScene.Add<T>(data);
 	}
 
+	/// <summary>
+	/// Builds the example's scene and runs the first frame, in which CIGApp starts the game.
+	/// </summary>
+	protected static void StartGame()
+	{
+		DemoScene.Build();
+		Frames(1);
+	}
+
+	/// <summary>
+	/// Starts the game again on the storage kept so far.
+	/// </summary>
+	protected static void Restart()
+	{
+		Host.Reset();
+		StartGame();
+	}
+
 	protected static string DialogText => Host.Get<LocalizedText>(CIGTutorialManager.Instance.Dialog, "_text").Text;
 
 	protected static void ContinueTutorial()

@@ -6,8 +6,7 @@ public class StartTests : SceneTest
 	[Fact]
 	public void StartedGameShowsTheFirstTutorialDialogAndOpensARequestedPopup()
 	{
-		DemoScene.Build();
-		Frames(1);
+		StartGame();
 
 		Assert.Equal(1, CIGGameStats.Instance.NumberOfTimesPlayed);
 		Assert.Equal("Welcome, mayor! This island is yours to build on.", DialogText);

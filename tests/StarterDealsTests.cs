@@ -12,8 +12,7 @@ public class StarterDealsTests : SceneTest
 
 	public StarterDealsTests()
 	{
-		DemoScene.Build();
-		Frames(1);
+		StartGame();
 	}
 
 	private static StarterDealsManager Deals => StarterDealsManager.Instance;
@@ -22,13 +21,6 @@ public class StarterDealsTests : SceneTest
 	{
 		for (var i = 0; i < 3; i++)
 			ContinueTutorial();
-	}
-
-	private static void Restart()
-	{
-		Host.Reset();
-		DemoScene.Build();
-		Frames(1);
 	}
 
 	[Fact]

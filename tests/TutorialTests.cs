@@ -8,8 +8,7 @@ public class TutorialTests : SceneTest
 {
 	public TutorialTests()
 	{
-		DemoScene.Build();
-		Frames(1);
+		StartGame();
 	}
 
 	private static TutorialDialog Dialog => CIGTutorialManager.Instance.Dialog;
@@ -30,9 +29,7 @@ public class TutorialTests : SceneTest
 		Assert.True(CIGTutorialManager.Instance.InitialTutorialFinished);
 		Assert.Equal(new[] { CIGEnums.TutorialType.Initial }, finished);
 
-		Host.Reset();
-		DemoScene.Build();
-		Frames(1);
+		Restart();
 		Assert.True(CIGTutorialManager.Instance.InitialTutorialFinished);
 		Assert.False(Dialog.gameObject.activeSelf);
 	}

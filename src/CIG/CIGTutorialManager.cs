@@ -53,8 +53,7 @@ namespace CIG
 
 		private void OnPopupChanged(Popup popup)
 		{
-			if (!_initialTutorial.IsFinished)
-				_initialTutorial.UpdateTutorialVisibility();
+			_initialTutorial.UpdateTutorialVisibility();
 		}
 	}
 }

@@ -64,12 +64,17 @@ namespace LanvoRix
 		/// </summary>
 		public bool ContainsApproximate(string currency)
 		{
-			return Math.Abs(GetValue(currency)) >= 0.001m;
+			return IsNotEmpty(GetValue(currency));
 		}
 
 		public Currencies WithoutEmpty()
 		{
-			return new Currencies(_values.FindAll(v => ContainsApproximate(v.Currency)).ToArray());
+			return new Currencies(_values.FindAll(v => IsNotEmpty(v.Value)).ToArray());
+		}
+
+		private static bool IsNotEmpty(decimal value)
+		{
+			return Math.Abs(value) >= 0.001m;
 		}
 	}
 }

@@ -110,15 +110,9 @@ namespace UnityEngine
 			_objects.Add(gameObject);
 		}
 
-		private static List<MonoBehaviour> Behaviours()
+		private static MonoBehaviour[] Behaviours()
 		{
-			var behaviours = new List<MonoBehaviour>();
-			foreach (var gameObject in _objects.ToArray())
-				if (gameObject.activeInHierarchy)
-					foreach (var component in gameObject._components)
-						if (component is MonoBehaviour behaviour && behaviour._awoken)
-							behaviours.Add(behaviour);
-			return behaviours;
+			return Array.FindAll(FindObjectsOfType<MonoBehaviour>(), b => b._awoken);
 		}
 
 		private static bool IsRunning(MonoBehaviour behaviour)
@@ -216,7 +210,9 @@ namespace UnityEngine
 					value = Array.CreateInstance(type.GetElementType(), 0);
 				else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 					value = Activator.CreateInstance(type);
-				else if (type == typeof(GameObject) || typeof(Transform).IsAssignableFrom(type))
+				else if (type == typeof(GameObject))
+					value = Child(owner, field.Name, type);
+				else if (typeof(Transform).IsAssignableFrom(type))
 					value = Child(owner, field.Name, type).transform;
 				else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
 					value = AddComponent(Child(owner, field.Name, type), type, filling);
@@ -229,8 +225,6 @@ namespace UnityEngine
 					Fill(value, owner, filling);
 					filling.Remove(type);
 				}
-				if (type == typeof(GameObject))
-					value = ((Transform)value).gameObject;
 				if (value != null)
 					field.SetValue(target, value);
 			}
@@ -294,9 +288,8 @@ namespace UnityEngine
 		{
 			if (value is Object unityObject)
 				return map.TryGetValue(unityObject, out var copy) ? copy : value;
-			if (value is IList list && value.GetType().IsGenericType || value is Array)
+			if (value is IList source && (value is Array || value.GetType().IsGenericType))
 			{
-				var source = (IList)value;
 				var copy = value is Array ? Array.CreateInstance(value.GetType().GetElementType(), source.Count) : (IList)Activator.CreateInstance(value.GetType());
 				for (var i = 0; i < source.Count; i++)
 				{
