@@ -8,8 +8,8 @@ using UnityEngine;
 
 /// <summary>
 /// Plays the engine's part: loads the scene, then runs frames in real time until the app quits or
-/// the given number of seconds (5 by default) has passed. The screen is text: the UI texts that
-/// show are printed whenever they change.
+/// the given number of seconds (5 by default) has passed; then the app quits, which saves the game.
+/// The screen is text: the UI texts that show are printed whenever they change.
 /// </summary>
 public static class Program
 {
@@ -35,5 +35,7 @@ public static class Program
 				Console.WriteLine("Screen:\n  " + (screen = string.Join("\n", texts)).Replace("\n", "\n  "));
 			Thread.Sleep(30);
 		}
+		if (!Host.HasQuit)
+			Application.Quit();
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using AnalyticsSdk;
 using AppStoreSdk;
 using CIG;
@@ -9,16 +11,19 @@ using UnityEngine.UI;
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts on an empty scene, empty storage and no events; frames run through the engine
-/// stand-in.
+/// Each test starts on an empty scene, an empty data folder of its own and no events; frames run
+/// through the engine stand-in.
 /// </summary>
 public abstract class SceneTest
 {
 	protected SceneTest()
 	{
 		Host.Reset();
-		StorageController.GameRoot.InternalDictionary.Clear();
-		StorageController.ForeverRoot.InternalDictionary.Clear();
+		var data = Path.Combine(AppContext.BaseDirectory, "data");
+		Environment.SetEnvironmentVariable(Host.DataPathSetting, data);
+		if (Directory.Exists(data))
+			Directory.Delete(data, true);
+		StorageController.Load();
 		AnalyticsService.Events.Clear();
 		NativeBindings.ScheduledNotifications.Clear();
 		AppStore.AnswerPaidForTest(false);
@@ -39,11 +44,13 @@ public abstract class SceneTest
 	}
 
 	/// <summary>
-	/// Starts the game again on the storage kept so far.
+	/// Quits the app, which saves the game, and starts it again on the saved file, as a new run would.
 	/// </summary>
 	protected static void Restart()
 	{
+		Application.Quit();
 		Host.Reset();
+		StorageController.Load();
 		StartGame();
 	}
 

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace CIG
 {
 	/// <summary>
-	/// The app: it starts the game's managers, and can end the app.
+	/// The app: it starts the game's managers, saves the game when the app quits, and can end the app.
 	/// </summary>
 	public class CIGApp : MonoBehaviour
 	{
@@ -29,6 +29,11 @@ namespace CIG
 			tutorialManager.Initialize(popupManager, CIGIslandsManager.Instance);
 			StarterDealsManager.Instance.Initialize(gameState, storeManager, tutorialManager);
 			MinigamesManager.Instance.Initialize(gameStats, gameState);
+		}
+
+		private void OnApplicationQuit()
+		{
+			StorageController.Save();
 		}
 	}
 }

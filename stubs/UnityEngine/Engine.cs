@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -162,10 +163,17 @@ namespace UnityEngine
 
 		public static event LogCallback logMessageReceived;
 
-		/// <summary>Ends the host's frame loop.</summary>
+		/// <summary>
+		/// The app's data folder: the Host.DataPathSetting setting, else CIG in the user's local data
+		/// folder. It is made if missing.
+		/// </summary>
+		public static string persistentDataPath => Directory.CreateDirectory(Environment.GetEnvironmentVariable(Host.DataPathSetting)
+			?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CIG")).FullName;
+
+		/// <summary>Sends OnApplicationQuit to the live behaviours and ends the host's frame loop.</summary>
 		public static void Quit()
 		{
-			Host.HasQuit = true;
+			Host.Quit();
 		}
 
 		internal static void ClearHandlers()

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop: it holds the live objects, sends the messages that
-// Unity finds by name (Awake, Start, Update, OnGUI, OnDestroy), runs coroutines and InvokeRepeating,
-// fills serialized references as a loaded scene would, and lets the host (example, tests) run
-// frames and set serialized scene data. Not Unity.
+// Unity finds by name (Awake, Start, Update, OnGUI, OnDestroy, OnApplicationQuit), runs coroutines
+// and InvokeRepeating, fills serialized references as a loaded scene would, and lets the host
+// (example, tests) run frames and set serialized scene data. Not Unity.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,6 +18,9 @@ namespace UnityEngine
 			public float Next;
 			public float Rate;
 		}
+
+		/// <summary>The environment variable that points Application.persistentDataPath at a folder.</summary>
+		public const string DataPathSetting = "CIG_DATA_PATH";
 
 		private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		private static readonly List<GameObject> _objects = new List<GameObject>();
@@ -58,6 +61,14 @@ namespace UnityEngine
 			foreach (var behaviour in Behaviours())
 				if (IsRunning(behaviour))
 					Send(behaviour, "OnGUI");
+		}
+
+		internal static void Quit()
+		{
+			HasQuit = true;
+			foreach (var behaviour in Behaviours())
+				if (IsRunning(behaviour))
+					Send(behaviour, "OnApplicationQuit");
 		}
 
 		/// <summary>Destroys every object, so the next scene starts empty.</summary>
