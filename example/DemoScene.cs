@@ -33,13 +33,16 @@ public static class DemoScene
 		Add<CIGTutorialManager>();
 		Add<StarterDealsManager>();
 		Add<MinigamesManager>("_wheelOfFortuneData", Data<WheelOfFortuneData>("_normalCost", Gold(10)));
-		Add<TreasureChestManager>("_chests", new List<TreasureChestData>
+		var chests = new List<TreasureChestData>
 		{
 			Data<TreasureChestData>("_type", (CIGEnums.TreasureChestType)0, "_costSilverKeys", 1, "_chanceCrane", 0.5f, "_containCash", true),
 			Data<TreasureChestData>("_type", (CIGEnums.TreasureChestType)1, "_costGoldKeys", 2, "_guaranteedGold", 20, "_chanceLevelUp", 0.2f, "_containXp", true)
-		});
+		};
+		Add<TreasureChestManager>("_chests", chests);
 
-		Assets<UISpriteAssetCollection>(Enum.GetValues(typeof(CIGEnums.UISpriteType)), () => new Sprite());
+		var chestSprites = Host.Get<IDictionary>(Assets<UISpriteAssetCollection>(Enum.GetValues(typeof(CIGEnums.UISpriteType)), () => new Sprite()), "_chestSprites");
+		foreach (var chest in chests)
+			chestSprites[chest.Type] = new Sprite();
 		Assets<CurrencySpriteAssetCollection>(new[] { "CashMedium", "GoldMedium", "CraneMedium", "SilverKeysMedium", "GoldKeysMedium" }, () => new Sprite());
 		Assets<CurrencyPackSpriteAssetCollection>(new[] { "cash1", "cash2", "cash3", "cash4", "gold1", "gold2", "gold3", "gold4", "frame_cash", "frame_gold", "goldkey" }, () => new Sprite());
 		Assets<MaterialAssetCollection>(Enum.GetValues(typeof(CIGEnums.MaterialType)), () => new Material());
@@ -100,10 +103,12 @@ public static class DemoScene
 	/// <summary>
 	/// A collection holding a blank asset, made by blank, for each key.
 	/// </summary>
-	private static void Assets<T>(IEnumerable keys, Func<object> blank) where T : Component
+	private static T Assets<T>(IEnumerable keys, Func<object> blank) where T : Component
 	{
-		var assets = Host.Get<IDictionary>(Add<T>(), "_assets");
+		var collection = Add<T>();
+		var assets = Host.Get<IDictionary>(collection, "_assets");
 		foreach (var key in keys)
 			assets[key] = blank();
+		return collection;
 	}
 }

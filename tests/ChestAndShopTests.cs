@@ -71,6 +71,7 @@ public class ChestAndShopTests : SceneTest
 		state.GiveCurrencies(new Currencies(new CurrencyValue(TreasureChestManager.GoldKeys, 2)));
 		var popup = OpenChest(1);
 		Assert.True(Host.Get<InteractableButton>(popup, "_keyButton").interactable);
+		Assert.NotNull(Host.Get<Image>(popup, "_headerImage").sprite);
 
 		popup.OnPremiumBuyClicked();
 		Assert.Equal(2m, state.GetValue(TreasureChestManager.GoldKeys, 0m));
