@@ -16,26 +16,22 @@ namespace CIG
 		private const string GameRootKey = "GameRoot";
 		private const string ForeverRootKey = "ForeverRoot";
 
-		private static StorageDictionary _gameRoot;
-		private static StorageDictionary _foreverRoot;
+		private static StorageDictionary _roots;
 
-		public static StorageDictionary GameRoot
+		public static StorageDictionary GameRoot => Roots.GetStorageDict(GameRootKey);
+
+		public static StorageDictionary ForeverRoot => Roots.GetStorageDict(ForeverRootKey);
+
+		/// <summary>
+		/// The file's content, with both roots as its sections; loaded on first use.
+		/// </summary>
+		private static StorageDictionary Roots
 		{
 			get
 			{
-				if (_gameRoot == null)
+				if (_roots == null)
 					Load();
-				return _gameRoot;
-			}
-		}
-
-		public static StorageDictionary ForeverRoot
-		{
-			get
-			{
-				if (_foreverRoot == null)
-					Load();
-				return _foreverRoot;
+				return _roots;
 			}
 		}
 
@@ -46,9 +42,8 @@ namespace CIG
 		/// </summary>
 		public static void Load()
 		{
-			var file = File.Exists(FilePath) ? Read(JsonDocument.Parse(File.ReadAllBytes(FilePath)).RootElement) : new StorageDictionary();
-			_gameRoot = file.GetStorageDict(GameRootKey);
-			_foreverRoot = file.GetStorageDict(ForeverRootKey);
+			var path = FilePath;
+			_roots = File.Exists(path) ? Read(JsonDocument.Parse(File.ReadAllBytes(path)).RootElement) : new StorageDictionary();
 		}
 
 		/// <summary>
@@ -56,12 +51,9 @@ namespace CIG
 		/// </summary>
 		public static void Save()
 		{
-			var file = new StorageDictionary();
-			file.Set(GameRootKey, GameRoot);
-			file.Set(ForeverRootKey, ForeverRoot);
 			using (var stream = File.Create(FilePath))
 			using (var writer = new Utf8JsonWriter(stream, new JsonWriterOptions { Indented = true }))
-				Write(writer, file);
+				Write(writer, Roots);
 		}
 
 		/// <summary>
