@@ -123,7 +123,7 @@ public class CrashReportTests : SceneTest, IDisposable
 		Assert.Equal("exception", form["log"]);
 		Assert.StartsWith("InvalidOperationException: bad\n", form["stacktrace"]);
 		Assert.True(FramesUntil(() => Host.HasQuit));
-		Assert.StartsWith("City Island 5: Sorry, the game has crashed.", Assert.Single(NativeBindings.ScheduledNotifications));
+		Assert.EndsWith(": Sorry, the game has crashed. Tap to play again. (in 3 s)", Assert.Single(NativeBindings.ScheduledNotifications));
 		Assert.False(_requests.TryTake(out _, 300));
 	}
 
