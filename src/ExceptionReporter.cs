@@ -11,8 +11,9 @@ using CIG.Translation;
 using LanvoRix;
 
 /// <summary>
-/// Watches every log message and sends Assert, Error and Exception messages to the server. A
-/// crash-type message is reported once, then a notice is scheduled and the app quits.
+/// Watches every log message and sends Assert, Error and Exception messages to the server (in the
+/// editor only when reportInEditorMode is set). A crash-type message is reported once, then a
+/// notice is scheduled and the app quits.
 /// </summary>
 [PersistentManager]
 public sealed class ExceptionReporter: SingletonMonobehaviour<ExceptionReporter>
@@ -54,7 +55,7 @@ public sealed class ExceptionReporter: SingletonMonobehaviour<ExceptionReporter>
 			Application.logMessageReceived -= HandleLog;	
 		}
 
-        bool shouldReport = Array.IndexOf(reportTypes, type) != -1;
+        bool shouldReport = (!Application.isEditor || reportInEditorMode) && Array.IndexOf(reportTypes, type) != -1;
         if (shouldReport == false)
         {
             return;

@@ -128,10 +128,13 @@ public class CrashReportTests : SceneTest, IDisposable
 	}
 
 	[Fact]
-	public void WarningsAndEglErrorsAreNotSent()
+	public void WarningsEglErrorsAndEditorErrorsAreNotSent()
 	{
+		Application.isEditor = true;
+		Debug.LogError("in editor");
 		Debug.LogWarning("careful");
 		Debug.LogError("[EGL] context lost");
+		ExceptionReporter.Instance.reportInEditorMode = true;
 		Debug.LogError("real");
 
 		Assert.StartsWith("real\n", Form(NextRequest()[2])["stacktrace"]);

@@ -163,6 +163,9 @@ namespace UnityEngine
 
 		public static event LogCallback logMessageReceived;
 
+		/// <summary>False: the stand-in is a player, not the editor. A test may set it.</summary>
+		public static bool isEditor { get; set; }
+
 		/// <summary>
 		/// The app's data folder: the Host.DataPathSetting setting, else CIG in the user's local data
 		/// folder. It is made if missing.

@@ -79,6 +79,7 @@ namespace UnityEngine
 					Destroy(gameObject);
 			_objects.Clear();
 			Application.ClearHandlers();
+			Application.isEditor = false;
 			HasQuit = false;
 		}
 
