@@ -114,16 +114,16 @@ namespace CIG
 		private TreasureChestInfoPopupGuaranteedItem InstantiateGuaranteedItem()
 		{
 			// Each new row is tracked so that the next Open can destroy it.
-			var egi = Instantiate(_guaranteedItemPrefab, _guaranteedContainer);
-			_guaranteedItems.Add(egi);
-			return egi;
+			var item = Instantiate(_guaranteedItemPrefab, _guaranteedContainer);
+			_guaranteedItems.Add(item);
+			return item;
 		}
 
 		private TreasureChestInfoPopupMayContainItem InstantiateMayContainItem()
 		{
-			var ecmi = Instantiate(_mayContainItemPrefab, _mayContainContainer);
-			_mayContainItems.Add(ecmi);
-			return ecmi;
+			var item = Instantiate(_mayContainItemPrefab, _mayContainContainer);
+			_mayContainItems.Add(item);
+			return item;
 		}
 	}
 }

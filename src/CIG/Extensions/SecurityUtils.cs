@@ -14,12 +14,12 @@ namespace CIG.Extensions
 			var byteString = Encoding.ASCII.GetBytes(text);
             var sha = new SHA1CryptoServiceProvider();
             var hash = sha.ComputeHash(byteString);
-            var hasHex = new StringBuilder();
+            var hashHex = new StringBuilder();
             for (int i = 0; i < hash.Length; i++)
             {
-                hasHex.Append(hash[i].ToString("X2"));
+                hashHex.Append(hash[i].ToString("X2"));
             }
-            return hasHex.ToString();
+            return hashHex.ToString();
 		}
 	}
 }
