@@ -131,7 +131,7 @@ public class StarterDealsPopup : Popup
 	{
 		while (true)
 		{
-			var timeSpan = System.TimeSpan.FromSeconds((double) StarterDealsManager.Instance.TimeRemainingSeconds);
+			var timeSpan = System.TimeSpan.FromSeconds(StarterDealsManager.Instance.TimeRemainingSeconds);
 			_timerLabel.LocalizedString = Localization.FullTimeSpan(timeSpan, true);
 
 			yield return new WaitForSeconds(1.0f);
